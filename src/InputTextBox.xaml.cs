@@ -27,6 +27,8 @@ namespace LORVARA.LordaRia.UI.WPF
             PreviewMouseDown += InputTextBox_PreviewMouseDown;
             PreviewTouchDown += InputTextBox_PreviewTouchDown;
             Cursor = Cursors.Hand;
+            // Each box gets its own collection, so choices added to one box's Values stay in it.
+            Values = new Collection<string>();
         }
 
         /// <summary>
