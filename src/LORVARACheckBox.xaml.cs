@@ -92,6 +92,7 @@ namespace LORVARA.LordaRia.UI.WPF
         public static readonly DependencyProperty DisabledColorProperty = DependencyProperty.Register(
             "DisabledColor", typeof(Brush), typeof(LORVARACheckBox), new PropertyMetadata(new SolidColorBrush(new Color()
             {
+                A = 255,
                 R = 64,
                 G = 64,
                 B = 64,
