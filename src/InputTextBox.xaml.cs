@@ -113,6 +113,8 @@ namespace LORVARA.LordaRia.UI.WPF
 
         private void InputTextBox_PreviewTouchDown(object sender, TouchEventArgs e)
         {
+            // Handled, so WPF does not promote the touch to a mouse press that would open a second pad.
+            e.Handled = true;
             GetInputFromUser();
         }
 
