@@ -13,7 +13,7 @@ namespace LORVARA.LordaRia.UI.WPF
     {
         public static readonly DependencyProperty LabelTextStyleProperty = DependencyProperty.Register("LabelTextStyle", typeof(Style), typeof(Splash), new PropertyMetadata());
 
-        private int Step;
+        private double Step;
         private int totalOperations;
 
         #region constructor
@@ -25,7 +25,7 @@ namespace LORVARA.LordaRia.UI.WPF
             DataContext = this;
 
             this.totalOperations = totalOperations;
-            Step = 100 / this.totalOperations;
+            Step = 100d / this.totalOperations;
 
             // if there is a style passed, it's applied to the Label, otherwise a default one is set
             LabelTextStyle = (labelTextStyle != null)? labelTextStyle : (Style)FindResource("LabelText"); 
