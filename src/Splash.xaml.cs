@@ -34,6 +34,7 @@ namespace LORVARA.LordaRia.UI.WPF
 
             // progress bar updates with event "BackgroundOpPerformed" of SharedEvents class
             SharedEvents.BackgroundOpPerformed += new EventHandler<EventArgs>(SharedEvents_BackgroundOpPerformed);
+            Closed += (s, e) => SharedEvents.BackgroundOpPerformed -= new EventHandler<EventArgs>(SharedEvents_BackgroundOpPerformed);
         }
 
         #endregion
