@@ -150,7 +150,7 @@ namespace LORVARA.LordaRia.UI.WPF {
 	}
 
 	private void ChangeCaps() {
-	    var sourceChar = "";
+	    var newCase = "";
 
 	    foreach (var txt in Tools.FindVisualChildren<TextBlock>(this)) {
 		var c = txt.Text;
@@ -158,13 +158,13 @@ namespace LORVARA.LordaRia.UI.WPF {
 		if (c.Length == 1 && char.IsLetter(c[0])) {
 		    if (char.IsUpper(c[0])) {
 			txt.Text = txt.Text.ToLower();
-			if (sourceChar == "") {
-			    sourceChar = "lower";
+			if (newCase == "") {
+			    newCase = "lower";
 			}
 		    } else {
 			txt.Text = txt.Text.ToUpper();
-			if (sourceChar == "") {
-			    sourceChar = "upper";
+			if (newCase == "") {
+			    newCase = "upper";
 			}
 		    }
 		}
@@ -178,7 +178,7 @@ namespace LORVARA.LordaRia.UI.WPF {
 
 		    if (img == null) continue;
 
-		    if (sourceChar == "lower") {
+		    if (newCase == "lower") {
 			img.Source = new BitmapImage(new Uri("/LORVARA.LordaRia.UI.WPF;component/Resources/Buttons/Colors/Orange_NoWhite_NoBorder.png", UriKind.Relative));
 		    } else {
 			img.Source = new BitmapImage(new Uri("/LORVARA.LordaRia.UI.WPF;component/Resources/Buttons/Colors/Yellow_NoWhite_NoBorder.png", UriKind.Relative));
@@ -188,10 +188,10 @@ namespace LORVARA.LordaRia.UI.WPF {
 	}
 
 	public static string GetUserInput(bool trimResult = true) {
-	    var cust = new Alphapad();
-	    cust.ShowDialog();
+	    var alphapad = new Alphapad();
+	    alphapad.ShowDialog();
 
-	    return trimResult ? cust.UserInput?.Trim() : cust.UserInput;
+	    return trimResult ? alphapad.UserInput?.Trim() : alphapad.UserInput;
 	}
 	#endregion
     }
