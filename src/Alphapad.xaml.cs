@@ -99,8 +99,8 @@ namespace LORVARA.LordaRia.UI.WPF {
 			    text = txt.Text;
 			}
 
-			if (child is Image) {
-			    img = (Image)child;
+			if (child is Image image) {
+			    img = image;
 			}
 		    }
 

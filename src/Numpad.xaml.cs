@@ -85,9 +85,9 @@ namespace LORVARA.LordaRia.UI.WPF
                     string content = "";
                     foreach(object o in gr.Children)
                     {
-                        if (o is TextBlock)
+                        if (o is TextBlock tbl)
                         {
-                            content = (o as TextBlock).Text;
+                            content = tbl.Text;
                             break;
                         }
                     }
@@ -181,13 +181,13 @@ namespace LORVARA.LordaRia.UI.WPF
                     Image img = null;
                     foreach (object o in gr.Children)
                     {
-                        if (o is TextBlock)
+                        if (o is TextBlock tbl)
                         {
-                            content = (o as TextBlock).Text;
+                            content = tbl.Text;
                         }
-                        if (o is Image)
+                        if (o is Image image)
                         {
-                            img = (Image)o;
+                            img = image;
                         }
                     }
                     if (content == "" || img == null)

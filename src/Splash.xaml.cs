@@ -33,8 +33,8 @@ namespace LORVARA.LordaRia.UI.WPF
             MainPBar.Value = 0;
 
             // progress bar updates with event "BackgroundOpPerformed" of SharedEvents class
-            SharedEvents.BackgroundOpPerformed += new EventHandler<EventArgs>(SharedEvents_BackgroundOpPerformed);
-            Closed += (s, e) => SharedEvents.BackgroundOpPerformed -= new EventHandler<EventArgs>(SharedEvents_BackgroundOpPerformed);
+            SharedEvents.BackgroundOpPerformed += SharedEvents_BackgroundOpPerformed;
+            Closed += (s, e) => SharedEvents.BackgroundOpPerformed -= SharedEvents_BackgroundOpPerformed;
         }
 
         #endregion
@@ -77,7 +77,7 @@ namespace LORVARA.LordaRia.UI.WPF
                     {
                         MainPBar.Value = 100;
 
-                        SharedEvents.BackgroundOpPerformed -= new EventHandler<EventArgs>(SharedEvents_BackgroundOpPerformed);
+                        SharedEvents.BackgroundOpPerformed -= SharedEvents_BackgroundOpPerformed;
                         Task.Run(() => DelayedClose(1500));
                     }
                     else
