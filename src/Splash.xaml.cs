@@ -25,7 +25,7 @@ namespace LORVARA.LordaRia.UI.WPF
             DataContext = this;
 
             this.totalOperations = totalOperations;
-            Step = 100d / this.totalOperations;
+            Step = MainPBar.Maximum / this.totalOperations;
 
             // if there is a style passed, it's applied to the Label, otherwise a default one is set
             LabelTextStyle = (labelTextStyle != null)? labelTextStyle : (Style)FindResource("LabelText"); 
@@ -75,14 +75,14 @@ namespace LORVARA.LordaRia.UI.WPF
 
                     if (arg.LastOperation)
                     {
-                        MainPBar.Value = 100;
+                        MainPBar.Value = MainPBar.Maximum;
 
                         SharedEvents.BackgroundOpPerformed -= SharedEvents_BackgroundOpPerformed;
                         Task.Run(() => DelayedClose(1500));
                     }
                     else
                     {
-                        if (MainPBar.Value + Step <= 100)
+                        if (MainPBar.Value + Step <= MainPBar.Maximum)
                             MainPBar.Value += Step;
                     }
                 });
